@@ -1,0 +1,241 @@
+using BusinessLogic;
+using BusinessLogic.Utilities;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Net;
+using System.Resources;
+using System.Windows.Forms;
+using System.Xml;
+using System.Xml.Linq;
+
+namespace SPListItemManagerServices.Controles
+{
+    public partial class SPListItemCollectionGridPaginado : UserControl
+    {
+        private NetworkCredential myCredentials;
+
+        private ListInfo lInfo;
+
+        private ViewInfo vInfo;
+
+        private PropertyGrid myPropertyGrid;
+
+        private ResourceManager rManager = new ResourceManager("SPListItemManagerServices.Resources.ManagerServices", typeof(Main).Assembly);
+
+        private string nextPaging = string.Empty;
+
+        private List<string> prevPaging = new List<string>();
+
+        private string auxPaging = string.Empty;
+
+        public Button BtnGridPrev
+        {
+            get { return this.btnGridPrev; }
+            set { this.btnGridPrev = value; }
+        }
+
+        public Button BtnGridNext
+        {
+            get { return this.btnGridNext; }
+            set { this.btnGridNext = value; }
+        }
+
+        public DataGridView GridSPListItemCollection
+        {
+            get { return this.gridSPListItemCollection; }
+            set { this.gridSPListItemCollection = value; }
+        }
+
+        public NetworkCredential MyCredentials
+        {
+            get { return this.myCredentials; }
+            set { this.myCredentials = value; }
+        }
+
+        public ListInfo LInfo
+        {
+            get { return this.lInfo; }
+            set { this.lInfo = value; }
+        }
+
+        public ViewInfo VInfo
+        {
+            get { return this.vInfo; }
+            set { this.vInfo = value; }
+        }
+
+        public PropertyGrid MyPropertyGrid
+        {
+            get { return this.myPropertyGrid; }
+            set { this.myPropertyGrid = value; }
+        }
+
+        public SPListItemCollectionGridPaginado()
+        {
+            this.InitializeComponent();
+        }
+
+        /// <summary>
+        /// The first entry of prevPaging is always the empty start position, so going back needs at
+        /// least two entries.
+        /// </summary>
+        private void ConfigButtonPaging()
+        {
+            this.btnGridNext.Visible = true;
+            this.btnGridPrev.Visible = true;
+
+            if (prevPaging.Count <= 1)
+            {
+                this.btnGridPrev.Enabled = false;
+            }
+            else
+            {
+                this.btnGridPrev.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// Keeps a stack of page start positions: prevPaging holds earlier starts, auxPaging the
+        /// current page's start, nextPaging the next page's start.
+        /// </summary>
+        public void SetPaging(XDocument itemsDocument, string direction)
+        {
+            XNamespace z = "urn:schemas-microsoft-com:rowset";
+            var listOfListItems = from listNode in itemsDocument.Descendants(z + "data")
+                                  select listNode;
+            var l = listOfListItems.ToList();
+
+            // The next position is an attribute of the rs:data element; on the last page it is
+            // absent and the paging state and buttons stay as they were.
+            var x = l.Attributes("ListItemCollectionPositionNext").ToList();
+
+            if (x != null && x.Count != 0)
+            {
+                if (direction == "next" || string.IsNullOrEmpty(direction))
+                {
+                    // Example: after the first page the stack holds the empty position, auxPaging
+                    // is empty and nextPaging holds the token returned for page 2.
+                    prevPaging.Add(auxPaging);
+                    auxPaging = nextPaging;
+                    nextPaging = x[0].Value;
+                }
+
+                if (direction == "prev")
+                {
+                    // Going back pops one start position; the next position is then taken from the
+                    // page just shown.
+                    prevPaging.Remove(prevPaging.Last());
+                    nextPaging = x[0].Value;
+                }
+
+                ConfigButtonPaging();
+            }
+        }
+
+        public void ResetControl()
+        {            
+            this.btnGridNext.Visible = false;
+            this.btnGridPrev.Visible = false;
+            prevPaging.Clear();
+            auxPaging = string.Empty;
+            nextPaging = string.Empty;
+        }
+
+        private XDocument CreatePagingQueryOptions(string directionPaging)
+        {
+            XmlDocument xmlDoc = new XmlDocument();
+            XmlElement queryOptions = xmlDoc.CreateElement("QueryOptions");
+            queryOptions.InnerXml = "<Paging ListItemCollectionPositionNext=\"\" />";
+            // The position token goes into the Paging attribute; an empty token requests the first
+            // page.
+            queryOptions.ChildNodes[0].Attributes["ListItemCollectionPositionNext"].InnerText = directionPaging;
+            var aux = new XDocument();
+            // The query target follows what the property grid shows, not the LInfo and VInfo
+            // properties.
+            if (myPropertyGrid.SelectedObject.GetType() == typeof(ListInfo))
+            {
+                ListInfo li = myPropertyGrid.SelectedObject as ListInfo;
+                aux = ListInfo.GetListItems(li.WebFullUrl, li.Title, null, queryOptions, myCredentials);
+            }
+            else if (myPropertyGrid.SelectedObject.GetType() == typeof(ViewInfo))
+            {
+                ViewInfo vi = myPropertyGrid.SelectedObject as ViewInfo;
+                aux = ListInfo.GetListItems(vi.ViewFullUrl, vi.ParentList, vi.Name, queryOptions, myCredentials);
+            }
+
+            return aux;
+        }
+
+        //Este evento controla la paginación del control utilizando un atributo especial del XML que nos devuelve microsoft
+        //el atributo es ListItemCollectionPositionNext.
+
+        private void btnGridNext_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.Cursor = Cursors.WaitCursor;
+                if (myPropertyGrid.SelectedObject.GetType() == typeof(ListInfo) ||
+                    myPropertyGrid.SelectedObject.GetType() == typeof(ViewInfo))
+                {
+                    var listItems = CreatePagingQueryOptions(nextPaging);
+                    this.gridSPListItemCollection.DataSource = Converters.CreateDataTableItems(listItems);
+                    SetPaging(listItems, "next");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, rManager.GetString("txtAviso"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+            }
+        }
+
+        private void btnGridPrev_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.Cursor = Cursors.WaitCursor;
+                if (myPropertyGrid.SelectedObject.GetType() == typeof(ListInfo) ||
+                    myPropertyGrid.SelectedObject.GetType() == typeof(ViewInfo))
+                {
+                    // Going back requests the page whose start was pushed last.
+                    var listItems = CreatePagingQueryOptions(prevPaging.Last());
+                    this.gridSPListItemCollection.DataSource = Converters.CreateDataTableItems(listItems);
+                    SetPaging(listItems, "prev");
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, rManager.GetString("txtAviso"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                this.Cursor = Cursors.Default;
+            }
+        }
+
+        private void gridSPListItemCollection_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            // Runs for every committed cell edit; answering No leaves the new value in the grid
+            // without saving it.
+            var result = MessageBox.Show(rManager.GetString("txtActualizarCelda"), rManager.GetString("txtAviso"), MessageBoxButtons.YesNo);
+            if (result == DialogResult.Yes)
+            {
+                DataGridView grid = sender as DataGridView;
+                DataGridViewCell gridItem = grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+
+                // The column header text is sent as the field name, and the "ows_ID" column
+                // provides the item id.
+                string field = grid.Columns[e.ColumnIndex].HeaderText;
+                string valor = grid.Rows[e.RowIndex].Cells["ows_ID"].Value as string;
+
+                // The save always goes through lInfo, even while a view's items are shown.
+                lInfo.UpdateField(valor, field, gridItem.Value as string, this.myCredentials);
+            }
+        }
+    }
+}
