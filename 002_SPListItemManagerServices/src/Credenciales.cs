@@ -32,7 +32,7 @@ namespace SPListItemManagerServices
             this.Name = rManager.GetString("txtCredenciales");
             this.Text = rManager.GetString("txtCredenciales");
 
-            lblUsuarioCredenciales.Text = rManager.GetString("txtAbrir");
+            lblUsuarioCredenciales.Text = rManager.GetString("txtUsuario");
             lblPasswordCredenciales.Text = rManager.GetString("txtPassword");
             lblDominioCredenciales.Text = rManager.GetString("txtDominio");
             chkBoxRecordarDatos.Text = rManager.GetString("txtGuardarDatos");

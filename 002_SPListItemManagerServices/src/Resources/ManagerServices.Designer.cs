@@ -65,6 +65,15 @@ namespace SPListItemManagerServices.Resources {
         }
         
         /// <summary>
+        ///   Busca una cadena traducida similar a ¿Desea actualizar la celda?.
+        /// </summary>
+        internal static string txtActualizarCelda {
+            get {
+                return ResourceManager.GetString("txtActualizarCelda", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Busca una cadena traducida similar a Aviso.
         /// </summary>
         internal static string txtAviso {
@@ -92,7 +101,7 @@ namespace SPListItemManagerServices.Resources {
         }
         
         /// <summary>
-        ///   Busca una cadena traducida similar a ¿Desea actualizar la celda?.
+        ///   Busca una cadena traducida similar a Guardar datos.
         /// </summary>
         internal static string txtGuardarDatos {
             get {
