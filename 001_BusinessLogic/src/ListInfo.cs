@@ -85,11 +85,10 @@ namespace BusinessLogic
         /// </summary>
         public bool UpdateField(string itemID, string columnName, string newValue, NetworkCredential credentials)
         {
-            // Replace removes every "ows_" occurrence, not just a leading one: "ows_Title" becomes
-            // "Title".
-            if (columnName.Contains("ows_"))
+            // Only the leading "ows_" goes: "ows_Title" becomes "Title".
+            if (columnName.StartsWith("ows_"))
             {
-                columnName = columnName.Replace("ows_", "");
+                columnName = columnName.Substring("ows_".Length);
             }
             // Escaping keeps quotes, < and & in the ID, name or value from breaking the batch XML.
             string caml = @"<Method ID='1' Cmd='Update'><Field Name='ID'>" + SecurityElement.Escape(itemID) + @"</Field><Field Name='" + SecurityElement.Escape(columnName) + @"'>" + SecurityElement.Escape(newValue) + @"</Field></Method>";

@@ -83,7 +83,7 @@ namespace SPListItemManagerServices
             this.tabControl.Location = new Point(this.Width / 2 + 5, this.treeView.Location.Y);
             this.propertyGrid.Height = this.tabPropiedades.Height;
             this.propertyGrid.Width = this.tabPropiedades.Width;
-            this.gridPaginado.Location = new Point(Location.X, Location.Y);
+            this.gridPaginado.Location = new Point(0, 0);
             this.gridPaginado.Width = this.Width;
             this.gridPaginado.Height = this.Height;
             this.gridPaginado.BtnGridPrev.Location = new Point(this.lblURL.Location.X, this.treeView.Location.Y + this.treeView.Height + 10);
@@ -215,6 +215,7 @@ namespace SPListItemManagerServices
                 this.myCredentials = new NetworkCredential();
                 var f = new Credenciales(ref this.myCredentials);
                 f.ShowDialog();
+                this.gridPaginado.MyCredentials = this.myCredentials;
             }
 
             this.Cursor = Cursors.WaitCursor;
@@ -262,6 +263,8 @@ namespace SPListItemManagerServices
                     this.vInfo = e.Node.Tag as ViewInfo;
                     this.gridPaginado.ResetControl();
                     this.gridPaginado.VInfo = vInfo;
+                    // A cell of a view is saved to the view's own list.
+                    this.gridPaginado.LInfo = e.Node.Parent.Tag as ListInfo;
                     XmlDocument xmlDoc = new XmlDocument();
                     XmlElement queryOptions = xmlDoc.CreateElement("QueryOptions");
                     queryOptions.InnerXml = "<Paging ListItemCollectionPositionNext=\"\" />";
@@ -329,7 +332,6 @@ namespace SPListItemManagerServices
                             // CreateViewNode can read them.
                             listInfo.ViewsList = ViewInfo.GetViewsList(listInfo.WebFullUrl, listInfo.Name, myCredentials);
                             CreateViewNode(listInfo, e.Node);
-                            this.gridPaginado.LInfo = listInfo;
                         }
                     }
                 }

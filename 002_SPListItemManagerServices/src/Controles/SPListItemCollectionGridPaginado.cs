@@ -79,12 +79,13 @@ namespace SPListItemManagerServices.Controles
 
         /// <summary>
         /// The first entry of prevPaging is always the empty start position, so going back needs at
-        /// least two entries.
+        /// least two entries; going forward needs a next position.
         /// </summary>
         private void ConfigButtonPaging()
         {
             this.btnGridNext.Visible = true;
             this.btnGridPrev.Visible = true;
+            this.btnGridNext.Enabled = !string.IsNullOrEmpty(nextPaging);
 
             if (prevPaging.Count <= 1)
             {
@@ -108,10 +109,12 @@ namespace SPListItemManagerServices.Controles
             var l = listOfListItems.ToList();
 
             // The next position is an attribute of the rs:data element; on the last page it is
-            // absent and the paging state and buttons stay as they were.
+            // absent and the next position becomes empty. A first page without it is the whole
+            // list, and the buttons stay hidden.
             var x = l.Attributes("ListItemCollectionPositionNext").ToList();
+            string positionNext = x.Count != 0 ? x[0].Value : string.Empty;
 
-            if (x != null && x.Count != 0)
+            if (x.Count != 0 || !string.IsNullOrEmpty(direction))
             {
                 if (direction == "next" || string.IsNullOrEmpty(direction))
                 {
@@ -119,15 +122,16 @@ namespace SPListItemManagerServices.Controles
                     // is empty and nextPaging holds the token returned for page 2.
                     prevPaging.Add(auxPaging);
                     auxPaging = nextPaging;
-                    nextPaging = x[0].Value;
+                    nextPaging = positionNext;
                 }
 
                 if (direction == "prev")
                 {
-                    // Going back pops one start position; the next position is then taken from the
-                    // page just shown.
-                    prevPaging.Remove(prevPaging.Last());
-                    nextPaging = x[0].Value;
+                    // Going back pops one start position, which becomes the current page's start;
+                    // the next position is then taken from the page just shown.
+                    auxPaging = prevPaging.Last();
+                    prevPaging.RemoveAt(prevPaging.Count - 1);
+                    nextPaging = positionNext;
                 }
 
                 ConfigButtonPaging();
@@ -233,7 +237,7 @@ namespace SPListItemManagerServices.Controles
                 string field = grid.Columns[e.ColumnIndex].HeaderText;
                 string valor = grid.Rows[e.RowIndex].Cells["ows_ID"].Value as string;
 
-                // The save always goes through lInfo, even while a view's items are shown.
+                // lInfo is the list whose items are shown; for a view, the view's own list.
                 lInfo.UpdateField(valor, field, gridItem.Value as string, this.myCredentials);
             }
         }
