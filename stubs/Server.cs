@@ -179,7 +179,7 @@ namespace SharePointStub
         private static XElement GetListItems(XElement list, string viewName, XElement call)
         {
             XElement view = string.IsNullOrEmpty(viewName)
-                ? list.Elements("View").First(v => (string)v.Attribute("DefaultView") == "TRUE")
+                ? DefaultView(list)
                 : list.Elements("View").FirstOrDefault(v => string.Equals((string)v.Attribute("Name"), viewName, StringComparison.OrdinalIgnoreCase));
             if (view == null)
             {
@@ -250,12 +250,17 @@ namespace SharePointStub
 
         private static XElement ListElement(XElement list)
         {
-            XElement view = list.Elements("View").First(v => (string)v.Attribute("DefaultView") == "TRUE");
+            XElement view = DefaultView(list);
             return new XElement(Sp + "List",
                 new XAttribute("Name", (string)list.Attribute("Name")),
                 new XAttribute("Title", (string)list.Attribute("Title")),
                 new XAttribute("Description", (string)list.Attribute("Description") ?? string.Empty),
                 new XAttribute("DefaultViewUrl", SitePath(list.Parent) + "/" + (string)view.Attribute("Url")));
+        }
+
+        private static XElement DefaultView(XElement list)
+        {
+            return list.Elements("View").First(v => (string)v.Attribute("DefaultView") == "TRUE");
         }
 
         /// <summary>
