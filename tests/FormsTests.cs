@@ -43,7 +43,7 @@ namespace SPListItemManager.Tests
         }
 
         [Fact]
-        public void CredentialsDialogFillsTheCredentialAndRemembersUserAndDomainOnly()
+        public void CredentialsDialogFillsTheCredentialAndRemembersUserAndDomainOnlyWhileChecked()
         {
             var credential = new NetworkCredential();
             StandIn.OnUiThread(() =>
@@ -66,6 +66,19 @@ namespace SPListItemManager.Tests
             Configuration config = ConfigurationManager.OpenExeConfiguration(string.Empty);
             Assert.Equal(new[] { "ana", "EJEMPLO", "True" }, new[] { "User", "Domain", "SaveData" }.Select(k => config.AppSettings.Settings[k].Value));
             Assert.DoesNotContain("Clave.123", File.ReadAllText(config.FilePath));
+
+            // Accepted with the box unchecked, the dialog forgets the user and domain saved above.
+            StandIn.OnUiThread(() =>
+            {
+                using (var dialog = new Credenciales(ref credential))
+                {
+                    dialog.Show();
+                    ((CheckBox)dialog.Controls["chkBoxRecordarDatos"]).Checked = false;
+                    ((Button)dialog.Controls["btnGuardarCredenciales"]).PerformClick();
+                }
+            });
+            config = ConfigurationManager.OpenExeConfiguration(string.Empty);
+            Assert.Equal(new[] { "", "", "False" }, new[] { "User", "Domain", "SaveData" }.Select(k => config.AppSettings.Settings[k].Value));
             foreach (string key in new[] { "User", "Domain", "SaveData" })
             {
                 config.AppSettings.Settings.Remove(key);

@@ -61,28 +61,31 @@ namespace SPListItemManagerServices
         }
         /// <summary>
         /// Guarda usuario, dominio y checkbox para guardar datos. (No la contraseña).
+        /// Con el checkbox desmarcado, usuario y dominio se guardan vacíos.
         /// </summary>
         private void RecordarDatos()
         {
+            string dominio = chkBoxRecordarDatos.Checked ? txtDominioCredenciales.Text : string.Empty;
+            string usuario = chkBoxRecordarDatos.Checked ? txtUsuarioCredenciales.Text : string.Empty;
             System.Configuration.Configuration cfgApp;
             String ruta = "";
             cfgApp = ConfigurationManager.OpenExeConfiguration(ruta);
             if (cfgApp.AppSettings.Settings["Domain"] == null)
             {
-                cfgApp.AppSettings.Settings.Add("Domain", txtDominioCredenciales.Text);
+                cfgApp.AppSettings.Settings.Add("Domain", dominio);
             }
             else
             {
-                cfgApp.AppSettings.Settings["Domain"].Value = txtDominioCredenciales.Text;
+                cfgApp.AppSettings.Settings["Domain"].Value = dominio;
             }
 
             if (cfgApp.AppSettings.Settings["User"] == null)
             {
-                cfgApp.AppSettings.Settings.Add("User", txtUsuarioCredenciales.Text);
+                cfgApp.AppSettings.Settings.Add("User", usuario);
             }
             else
             {
-                cfgApp.AppSettings.Settings["User"].Value = txtUsuarioCredenciales.Text;
+                cfgApp.AppSettings.Settings["User"].Value = usuario;
             }
 
             if (cfgApp.AppSettings.Settings["SaveData"] == null)
@@ -103,12 +106,9 @@ namespace SPListItemManagerServices
         /// </summary>
         private void btnGuardarCredenciales_Click(object sender, EventArgs e)
         {
-            // When the box is unchecked nothing is written, so values saved earlier, including
-            // SaveData, stay in the file.
-            if (chkBoxRecordarDatos.Checked)
-            {
-                RecordarDatos();
-            }
+            // Unchecked, the box clears the user and domain saved earlier and stores SaveData as
+            // False.
+            RecordarDatos();
             myCredentials.UserName = txtUsuarioCredenciales.Text;
             // The password goes only into the credential object and never to the configuration
             // file.
