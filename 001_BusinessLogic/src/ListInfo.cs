@@ -75,7 +75,7 @@ namespace BusinessLogic
             catch (Exception ex)
             {
                 string message = ex.Message;
-                return null;
+                throw;
             }
         }
 
