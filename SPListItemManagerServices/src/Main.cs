@@ -35,7 +35,7 @@ namespace SPListItemManagerServices
 
         private List<string> prevPaging = new List<string>();
 
-        private string auxPaging = string.Empty;
+        private string currentPaging = string.Empty;
 
         public Main()
         {
@@ -252,10 +252,10 @@ namespace SPListItemManagerServices
                     XmlElement queryOptions = xmlDoc.CreateElement("QueryOptions");
                     // An empty ListItemCollectionPositionNext asks the service for the first page.
                     queryOptions.InnerXml = "<Paging ListItemCollectionPositionNext=\"\" />";
-                    var aux = ListInfo.GetListItems(lInfo.WebFullUrl, lInfo.Title, null, queryOptions, myCredentials);
-                    this.gridPaginado.GridSPListItemCollection.DataSource = Converters.CreateDataTableItems(aux);
+                    var listItems = ListInfo.GetListItems(lInfo.WebFullUrl, lInfo.Title, null, queryOptions, myCredentials);
+                    this.gridPaginado.GridSPListItemCollection.DataSource = Converters.CreateDataTableItems(listItems);
                     // A null direction is handled as a first page, the same way as "next".
-                    this.gridPaginado.SetPaging(aux, null);
+                    this.gridPaginado.SetPaging(listItems, null);
                 }
                 else if (e.Node.Tag.GetType() == typeof(ViewInfo))
                 {
@@ -268,9 +268,9 @@ namespace SPListItemManagerServices
                     XmlDocument xmlDoc = new XmlDocument();
                     XmlElement queryOptions = xmlDoc.CreateElement("QueryOptions");
                     queryOptions.InnerXml = "<Paging ListItemCollectionPositionNext=\"\" />";
-                    var aux = ListInfo.GetListItems(vInfo.ViewFullUrl, vInfo.ParentList, vInfo.Name, queryOptions, myCredentials);
-                    this.gridPaginado.GridSPListItemCollection.DataSource = Converters.CreateDataTableItems(aux);
-                    this.gridPaginado.SetPaging(aux, null);
+                    var listItems = ListInfo.GetListItems(vInfo.ViewFullUrl, vInfo.ParentList, vInfo.Name, queryOptions, myCredentials);
+                    this.gridPaginado.GridSPListItemCollection.DataSource = Converters.CreateDataTableItems(listItems);
+                    this.gridPaginado.SetPaging(listItems, null);
                 }
             }
             catch (Exception ex)

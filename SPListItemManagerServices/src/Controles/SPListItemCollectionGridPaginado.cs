@@ -28,7 +28,7 @@ namespace SPListItemManagerServices.Controles
 
         private List<string> prevPaging = new List<string>();
 
-        private string auxPaging = string.Empty;
+        private string currentPaging = string.Empty;
 
         public Button BtnGridPrev
         {
@@ -98,30 +98,30 @@ namespace SPListItemManagerServices.Controles
         }
 
         /// <summary>
-        /// Keeps a stack of page start positions: prevPaging holds earlier starts, auxPaging the
+        /// Keeps a stack of page start positions: prevPaging holds earlier starts, currentPaging the
         /// current page's start, nextPaging the next page's start.
         /// </summary>
         public void SetPaging(XDocument itemsDocument, string direction)
         {
-            XNamespace z = "urn:schemas-microsoft-com:rowset";
-            var listOfListItems = from listNode in itemsDocument.Descendants(z + "data")
-                                  select listNode;
-            var l = listOfListItems.ToList();
+            XNamespace rs = "urn:schemas-microsoft-com:rowset";
+            var dataNodes = from dataNode in itemsDocument.Descendants(rs + "data")
+                            select dataNode;
+            var dataList = dataNodes.ToList();
 
             // The next position is an attribute of the rs:data element; on the last page it is
             // absent and the next position becomes empty. A first page without it is the whole
             // list, and the buttons stay hidden.
-            var x = l.Attributes("ListItemCollectionPositionNext").ToList();
-            string positionNext = x.Count != 0 ? x[0].Value : string.Empty;
+            var positionNextAttributes = dataList.Attributes("ListItemCollectionPositionNext").ToList();
+            string positionNext = positionNextAttributes.Count != 0 ? positionNextAttributes[0].Value : string.Empty;
 
-            if (x.Count != 0 || !string.IsNullOrEmpty(direction))
+            if (positionNextAttributes.Count != 0 || !string.IsNullOrEmpty(direction))
             {
                 if (direction == "next" || string.IsNullOrEmpty(direction))
                 {
-                    // Example: after the first page the stack holds the empty position, auxPaging
+                    // Example: after the first page the stack holds the empty position, currentPaging
                     // is empty and nextPaging holds the token returned for page 2.
-                    prevPaging.Add(auxPaging);
-                    auxPaging = nextPaging;
+                    prevPaging.Add(currentPaging);
+                    currentPaging = nextPaging;
                     nextPaging = positionNext;
                 }
 
@@ -129,7 +129,7 @@ namespace SPListItemManagerServices.Controles
                 {
                     // Going back pops one start position, which becomes the current page's start;
                     // the next position is then taken from the page just shown.
-                    auxPaging = prevPaging.Last();
+                    currentPaging = prevPaging.Last();
                     prevPaging.RemoveAt(prevPaging.Count - 1);
                     nextPaging = positionNext;
                 }
@@ -143,7 +143,7 @@ namespace SPListItemManagerServices.Controles
             this.btnGridNext.Visible = false;
             this.btnGridPrev.Visible = false;
             prevPaging.Clear();
-            auxPaging = string.Empty;
+            currentPaging = string.Empty;
             nextPaging = string.Empty;
         }
 
@@ -155,21 +155,21 @@ namespace SPListItemManagerServices.Controles
             // The position token goes into the Paging attribute; an empty token requests the first
             // page.
             queryOptions.ChildNodes[0].Attributes["ListItemCollectionPositionNext"].InnerText = directionPaging;
-            var aux = new XDocument();
+            var listItems = new XDocument();
             // The query target follows what the property grid shows, not the LInfo and VInfo
             // properties.
             if (myPropertyGrid.SelectedObject.GetType() == typeof(ListInfo))
             {
                 ListInfo li = myPropertyGrid.SelectedObject as ListInfo;
-                aux = ListInfo.GetListItems(li.WebFullUrl, li.Title, null, queryOptions, myCredentials);
+                listItems = ListInfo.GetListItems(li.WebFullUrl, li.Title, null, queryOptions, myCredentials);
             }
             else if (myPropertyGrid.SelectedObject.GetType() == typeof(ViewInfo))
             {
                 ViewInfo vi = myPropertyGrid.SelectedObject as ViewInfo;
-                aux = ListInfo.GetListItems(vi.ViewFullUrl, vi.ParentList, vi.Name, queryOptions, myCredentials);
+                listItems = ListInfo.GetListItems(vi.ViewFullUrl, vi.ParentList, vi.Name, queryOptions, myCredentials);
             }
 
-            return aux;
+            return listItems;
         }
 
         //Este evento controla la paginación del control utilizando un atributo especial del XML que nos devuelve microsoft
@@ -235,10 +235,10 @@ namespace SPListItemManagerServices.Controles
                 // The column header text is sent as the field name, and the "ows_ID" column
                 // provides the item id.
                 string field = grid.Columns[e.ColumnIndex].HeaderText;
-                string valor = grid.Rows[e.RowIndex].Cells["ows_ID"].Value as string;
+                string itemId = grid.Rows[e.RowIndex].Cells["ows_ID"].Value as string;
 
                 // lInfo is the list whose items are shown; for a view, the view's own list.
-                lInfo.UpdateField(valor, field, gridItem.Value as string, this.myCredentials);
+                lInfo.UpdateField(itemId, field, gridItem.Value as string, this.myCredentials);
             }
         }
     }
