@@ -72,14 +72,14 @@ namespace BusinessLogic
             // Only elements named Web in the SharePoint SOAP namespace are matched; a Web element
             // lacking a Title or Url attribute makes this throw a NullReferenceException when the
             // list is materialized.
-            var listInfos = xmlDoc.Descendants(xmlNamespace + "Web")
-                                  .Select(listNode => new WebInfo()
-                                      {
-                                          Title = listNode.Attribute("Title").Value,
-                                          Url = listNode.Attribute("Url").Value,
-                                      });
+            var webInfos = xmlDoc.Descendants(xmlNamespace + "Web")
+                                 .Select(webNode => new WebInfo()
+                                     {
+                                         Title = webNode.Attribute("Title").Value,
+                                         Url = webNode.Attribute("Url").Value,
+                                     });
 
-            return listInfos.ToList();
+            return webInfos.ToList();
         }
         #endregion
     }

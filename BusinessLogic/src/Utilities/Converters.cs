@@ -31,9 +31,9 @@ namespace BusinessLogic.Utilities
             // Row elements sit in the "#RowsetSchema" namespace, so an unqualified "row" would
             // match nothing.
             XNamespace xmlNamespace = "#RowsetSchema";
-            var listNodes = from listNode in itemsDocument.Descendants(xmlNamespace + "row")
-                            select listNode;
-            List<XElement> nodes = listNodes.ToList();
+            var rowNodes = from rowNode in itemsDocument.Descendants(xmlNamespace + "row")
+                           select rowNode;
+            List<XElement> nodes = rowNodes.ToList();
             DataTable table = new DataTable();
             foreach (var node in nodes)
             {
