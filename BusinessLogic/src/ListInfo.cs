@@ -23,10 +23,7 @@ namespace BusinessLogic
 
         public static List<ListInfo> GetListInfo(string url, NetworkCredential credentials)
         {
-            List<ListInfo> list = new List<ListInfo>();
-            list = GetListsList(url, credentials);
-
-            return list;
+            return GetListsList(url, credentials);
         }
 
         public static List<ListInfo> GetListsList(string url, NetworkCredential credentials)
@@ -57,26 +54,18 @@ namespace BusinessLogic
 
         public static XDocument GetListItems(string web, string listName, string viewName, XmlNode queryOptions, NetworkCredential credentials)
         {
-            try
+            XDocument xDocument;
+            Lists listsClient = Client.GetListsService(web, credentials);
+            // Null and empty view names both reach the service as string.Empty.
+            if (string.IsNullOrEmpty(viewName))
             {
-                XDocument xDocument = new XDocument();
-                Lists listsClient = Client.GetListsService(web, credentials);
-                // Null and empty view names both reach the service as string.Empty.
-                if (string.IsNullOrEmpty(viewName))
-                {
-                    xDocument = Converters.GetXDocument(listsClient.GetListItems(listName, string.Empty, null, null, string.Empty, queryOptions, null));
-                }
-                else
-                {
-                    xDocument = Converters.GetXDocument(listsClient.GetListItems(listName, viewName, null, null, string.Empty, queryOptions, null));
-                }
-                return xDocument;
+                xDocument = Converters.GetXDocument(listsClient.GetListItems(listName, string.Empty, null, null, string.Empty, queryOptions, null));
             }
-            catch (Exception ex)
+            else
             {
-                string message = ex.Message;
-                throw;
+                xDocument = Converters.GetXDocument(listsClient.GetListItems(listName, viewName, null, null, string.Empty, queryOptions, null));
             }
+            return xDocument;
         }
 
         /// <summary>

@@ -20,10 +20,7 @@ namespace BusinessLogic {
 
 		public static List<ViewInfo> GetViewsInfo(string url, string listName, NetworkCredential credentials)
 		{
-			// This empty list is replaced by the next line's result.
-			List<ViewInfo> viewsInfo = new List<ViewInfo>();
-			viewsInfo = GetViewsList(url, listName, credentials);
-			return viewsInfo;
+			return GetViewsList(url, listName, credentials);
 		}
 
 		public static List<ViewInfo> GetViewsList(string url, string listName, NetworkCredential credentials) {

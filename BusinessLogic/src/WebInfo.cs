@@ -57,9 +57,6 @@ namespace BusinessLogic
         private static List<WebInfo> GetSubWebs(string url, NetworkCredential credentials)
         {
             var webs = GetWebsList(url, credentials);
-            if (webs.Count == 0)
-                return webs;
-
             return webs;
         }
 

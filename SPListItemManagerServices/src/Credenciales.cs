@@ -47,7 +47,7 @@ namespace SPListItemManagerServices
             // A missing SaveData key gives null, which Convert.ToBoolean turns into false; any
             // text other than "True" or "False" throws FormatException when the form is
             // constructed.
-            chkBoxRecordarDatos.Checked = Convert.ToBoolean(ConfigurationManager.AppSettings["SaveData"]); ;
+            chkBoxRecordarDatos.Checked = Convert.ToBoolean(ConfigurationManager.AppSettings["SaveData"]);
             txtUsuarioCredenciales.Text = ConfigurationManager.AppSettings["User"];
             txtDominioCredenciales.Text = ConfigurationManager.AppSettings["Domain"];
             // Focus moves to the password box when a user name was remembered, so the user can
@@ -67,9 +67,7 @@ namespace SPListItemManagerServices
         {
             string dominio = chkBoxRecordarDatos.Checked ? txtDominioCredenciales.Text : string.Empty;
             string usuario = chkBoxRecordarDatos.Checked ? txtUsuarioCredenciales.Text : string.Empty;
-            System.Configuration.Configuration cfgApp;
-            String ruta = "";
-            cfgApp = ConfigurationManager.OpenExeConfiguration(ruta);
+            System.Configuration.Configuration cfgApp = ConfigurationManager.OpenExeConfiguration(string.Empty);
             if (cfgApp.AppSettings.Settings["Domain"] == null)
             {
                 cfgApp.AppSettings.Settings.Add("Domain", dominio);

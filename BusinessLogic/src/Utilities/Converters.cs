@@ -37,9 +37,8 @@ namespace BusinessLogic.Utilities
             DataTable table = new DataTable();
             foreach (var node in nodes)
             {
-                bool hasAttributes = node.HasAttributes;
                 DataRow row = null;
-                if (hasAttributes)
+                if (node.HasAttributes)
                 {
                     XAttribute attr = node.FirstAttribute;
                     row = table.NewRow();
@@ -49,7 +48,7 @@ namespace BusinessLogic.Utilities
                     {
                         table.Columns.Add(attr.Name.ToString());
                     }
-                    row.SetField<string>(attr.Name.ToString(), attr.Value.ToString());
+                    row.SetField<string>(attr.Name.ToString(), attr.Value);
                     attr = attr.NextAttribute;
                     while (attr != null)
                     {
@@ -57,7 +56,7 @@ namespace BusinessLogic.Utilities
                         {
                             table.Columns.Add(attr.Name.ToString());
                         }
-                        row.SetField<string>(attr.Name.ToString(), attr.Value.ToString());
+                        row.SetField<string>(attr.Name.ToString(), attr.Value);
                         attr = attr.NextAttribute;
                     }
                 }
