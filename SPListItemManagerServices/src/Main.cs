@@ -213,8 +213,8 @@ namespace SPListItemManagerServices
             if (this.myCredentials == null)
             {
                 this.myCredentials = new NetworkCredential();
-                var f = new Credenciales(ref this.myCredentials);
-                f.ShowDialog();
+                var credenciales = new Credenciales(ref this.myCredentials);
+                credenciales.ShowDialog();
                 this.gridPaginado.MyCredentials = this.myCredentials;
             }
 
