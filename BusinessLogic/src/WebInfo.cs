@@ -56,8 +56,7 @@ namespace BusinessLogic
 
         private static List<WebInfo> GetSubWebs(string url, NetworkCredential credentials)
         {
-            var webs = GetWebsList(url, credentials);
-            return webs;
+            return GetWebsList(url, credentials);
         }
 
         private static List<WebInfo> GetWebsList(string url, NetworkCredential credentials)
